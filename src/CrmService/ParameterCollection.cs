@@ -1,0 +1,6 @@
+namespace CopyRecordSettingsAreaNew.CrmService {
+    [System.Runtime.Serialization.CollectionDataContractAttribute(Name="ParameterCollection", Namespace="http://schemas.microsoft.com/xrm/2011/Contracts", ItemName="KeyValuePairOfstringanyType")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    public class ParameterCollection : CopyRecordSettingsAreaNew.CrmService.DataCollection {
+    }
+}
