@@ -736,6 +736,8 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                             {
                                 foreach (EntAttributeCollection exisent in this.ExistingEntityAttributeCollection)
                                 {
+                                    if (exisent.LogicalName == attr.LogicalName)
+                                        isExist = true;
                                     if (exisent.LogicalName == attr.LogicalName && exisent.DisplayName == null)
                                     {
                                         exisent.IsChecked = true;
