@@ -104,7 +104,7 @@ namespace Example
                 Console.WriteLine("No item " + name + " in " + list);
             return found;
         }
-        private static string Name(object item)
+        public static string Name(object item)
         {
             if (item is NewEntityGrid)
                 return ((NewEntityGrid)item).Text;
