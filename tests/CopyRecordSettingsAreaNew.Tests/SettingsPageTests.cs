@@ -205,7 +205,7 @@ namespace Tests
             page.StrCopySeperatorText = " ";
             page.ChkCopyPreFix = true;
             page.Save.Execute(null);
-            this.Pump(() => HtmlPage.Window.NavigatedTo != null && this.Records().Count == 2 && (string)this.server.Records[account]["mtccp_copystring"] == "Copy of");
+            this.Pump(() => HtmlPage.Window.NavigatedTo != null && this.Stored().Count == 2 && this.Stored()[account].StartsWith("account|account|Copy of"));
             Assert.Equal(HtmlPage.Document.DocumentUri, HtmlPage.Window.NavigatedTo);
 
             Assert.Equal(new[] { "account", "opportunity" }, this.server.RibbonDiffs.Keys.OrderBy(name => name));
@@ -216,10 +216,10 @@ namespace Tests
                 Assert.Equal(3, diff.Element("RuleDefinitions").Element("EnableRules").Elements().Count());
                 Assert.Equal(3, diff.Element("CommandDefinitions").Elements().Count());
             }
-            Assert.False(this.server.Records.ContainsKey(contact));
-            Entity opportunity = this.Records().Single(record => record.Id != account);
-            Assert.Equal("opportunity|opportunity|Copy of| |True|||", Fields(opportunity));
-            Assert.Equal("account|account|Copy of| |True|telephone1;|contact_customer_accounts;|", Fields(this.server.Records[account]));
+            Dictionary<Guid, string> stored = this.Stored();
+            Assert.False(stored.ContainsKey(contact));
+            Assert.Equal("opportunity|opportunity|Copy of| |True|||", stored.Single(record => record.Key != account).Value);
+            Assert.Equal("account|account|Copy of| |True|telephone1;|contact_customer_accounts;|", stored[account]);
 
             Program.SetUpPage(this.organizationUrl);
             page = this.Open();
@@ -241,7 +241,7 @@ namespace Tests
             page.SendToNewEntityGrid.Execute(null);
             page.Save.Execute(null);
             this.Pump(() => HtmlPage.Window.NavigatedTo != null);
-            Assert.Empty(this.Records());
+            Assert.Empty(this.Stored());
             Assert.Empty(this.server.RibbonDiffs);
         }
 
@@ -255,7 +255,7 @@ namespace Tests
             page.Reset.Execute(null);
             Assert.Equal(HtmlPage.Document.DocumentUri, HtmlPage.Window.NavigatedTo);
             this.dispatcher.PumpUntil(() => false, TimeSpan.FromMilliseconds(300));
-            Assert.Empty(this.Records());
+            Assert.Empty(this.Stored());
             Assert.Empty(this.server.RibbonDiffs);
         }
 
@@ -325,14 +325,14 @@ namespace Tests
                 this.server.Records.Add(record.Id, record);
             return record.Id;
         }
-        private List<Entity> Records()
+        /// <summary>
+        /// The settings records the stand-in holds, by id: their fields joined by '|'.
+        /// </summary>
+        private Dictionary<Guid, string> Stored()
         {
+            string[] fields = { "mtccp_entitylogicalname", "mtccp_name", "mtccp_copystring", "mtccp_copyseperator", "mtccp_copystringprefix", "mtccp_excludeattributes", "mtccp_1n", "mtccp_nn" };
             lock (this.server.Records)
-                return this.server.Records.Values.ToList();
-        }
-        private static string Fields(Entity record)
-        {
-            return string.Join("|", new[] { "mtccp_entitylogicalname", "mtccp_name", "mtccp_copystring", "mtccp_copyseperator", "mtccp_copystringprefix", "mtccp_excludeattributes", "mtccp_1n", "mtccp_nn" }.Select(name => record[name]));
+                return this.server.Records.ToDictionary(record => record.Key, record => string.Join("|", fields.Select(name => record.Value.Attributes.ContainsKey(name) ? record.Value[name] : null)));
         }
         private static string Names(IEnumerable items, bool ticked = false)
         {
