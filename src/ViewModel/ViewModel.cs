@@ -434,6 +434,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                             this.ExistingEntityCollection.Add(item);
                             GlobalCollection ent = new GlobalCollection();
                             ent.LogicalName = item.Text;
+                            ent.RecordId = item.RecordId;
                             this.Global.Add(ent);
                         }
                     }

@@ -193,10 +193,12 @@ namespace Tests
             Guid account = this.Saved("account", copy: "Kopie");
             Guid contact = this.Saved("contact");
             ViewModel page = this.Open();
-            Tick(page.EntCollection, "opportunity");
-            page.SendToExistingGrid.Execute(null);
-            Tick(page.ExistingEntityCollection, "contact");
+            // account is moved back and chosen again: Save updates its saved record
+            Tick(page.ExistingEntityCollection, "account", "contact");
             page.SendToNewEntityGrid.Execute(null);
+            Tick(page.EntCollection, "opportunity", "account");
+            page.SendToExistingGrid.Execute(null);
+            Assert.Equal(account, page.Global.Single(item => item.LogicalName == "account").RecordId);
             Click(page.ExistingEntityCollection, "account", page.ChkExistingEntity);
             Click(page.ExistingEntityAttributeCollection, "telephone1", page.ChkExistingEntityAttribute);
             Tick(page.OneToNRel, "contact_customer_accounts");
