@@ -1166,7 +1166,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                 {
                     if (updateRecordExist > 0)
                         updateRecordExist--;
-                    if (createRecordExist == 0 && updateRecordExist == 0)
+                    if (createRecordExist == 0 && updateRecordExist == 0 && deleteRecordExist == 0)
                         HtmlPage.Window.Navigate(HtmlPage.Document.DocumentUri);
                 }
                 else
@@ -1182,7 +1182,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
             {
                 if (e.Error == null)
                 {
-                    Uri serverURI = new Uri(SilverlightUtility.GetServerBaseUrl() + "/XRMServices/2011/Organization.svc/web");
+                    Uri serverURI = new Uri(SilverlightUtility.GetServerBaseUrl().ToString().TrimEnd('/') + "/XRMServices/2011/Organization.svc/web");
                     var binding = new BasicHttpBinding(Uri.UriSchemeHttps == serverURI.Scheme ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.TransportCredentialOnly) { MaxReceivedMessageSize = 2147483647, MaxBufferSize = Int32.MaxValue, SendTimeout = TimeSpan.FromMinutes(10), CloseTimeout = TimeSpan.FromMinutes(10), OpenTimeout = TimeSpan.FromMinutes(10), ReceiveTimeout = TimeSpan.FromMinutes(10) };
                     service = new OrganizationServiceClient(binding, new EndpointAddress(serverURI));
                     createRecordExist = 0;
@@ -1320,7 +1320,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                 {
                     if (createRecordExist > 0)
                         createRecordExist--;
-                    if (createRecordExist == 0)
+                    if (createRecordExist == 0 && updateRecordExist == 0 && deleteRecordExist == 0)
                         HtmlPage.Window.Navigate(HtmlPage.Document.DocumentUri);
                 }
                 else

@@ -27,7 +27,7 @@ namespace MTC.RibbonEditor
                     new XElement("CommandDefinitions", commandDefinitions),
                     new XElement("RuleDefinitions", new XElement("EnableRules", enableRules), new XElement("DisplayRules", displayRules)));
                 string content = ribbonDiff.ToString().Replace("{0}", logicalNames[i]);
-                posts[i] = client.PostAsync(serverUri + "/RibbonDiffXml/" + logicalNames[i], new StringContent(content)).ContinueWith(post => post.Result.EnsureSuccessStatusCode());
+                posts[i] = client.PostAsync(serverUri.ToString().TrimEnd('/') + "/RibbonDiffXml/" + logicalNames[i], new StringContent(content)).ContinueWith(post => post.Result.EnsureSuccessStatusCode());
             }
             Task.WhenAll(posts).ContinueWith(all =>
             {

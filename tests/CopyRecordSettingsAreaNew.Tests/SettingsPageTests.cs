@@ -248,6 +248,37 @@ namespace Tests
         }
 
         [Fact]
+        public void SavingNavigatesOnlyOnceEveryCallHasSucceeded()
+        {
+            // another administrator deleted a settings record meanwhile: its Update, then its Delete, fails while the other call succeeds
+            this.Serve(SampleMetadata);
+            Guid account = this.Saved("account");
+            ViewModel page = this.Open();
+            lock (this.server.Records)
+                this.server.Records.Remove(account);
+            Tick(page.EntCollection, "opportunity");
+            page.SendToExistingGrid.Execute(null);
+            page.Save.Execute(null);
+            this.Pump(() => MessageBox.LastMessage != null && this.Stored().Count == 1);
+            this.dispatcher.PumpUntil(() => false, TimeSpan.FromMilliseconds(300));
+            Assert.Equal("ErrorOccured :mtccp_copyrecordsetsettings With Id = " + account + " Does Not Exist", MessageBox.LastMessage);
+            Assert.Null(HtmlPage.Window.NavigatedTo);
+
+            Program.SetUpPage(this.organizationUrl);
+            Guid contact = this.Saved("contact");
+            page = this.Open();
+            lock (this.server.Records)
+                this.server.Records.Remove(contact);
+            Tick(page.ExistingEntityCollection, "contact");
+            page.SendToNewEntityGrid.Execute(null);
+            page.Save.Execute(null);
+            this.Pump(() => MessageBox.LastMessage != null);
+            this.dispatcher.PumpUntil(() => false, TimeSpan.FromMilliseconds(300));
+            Assert.Equal("ErrorOccured :mtccp_copyrecordsetsettings With Id = " + contact + " Does Not Exist", MessageBox.LastMessage);
+            Assert.Null(HtmlPage.Window.NavigatedTo);
+        }
+
+        [Fact]
         public void ResetReloadsThePageWithoutSaving()
         {
             this.Serve(SampleMetadata);
