@@ -344,7 +344,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
         //Construtor
         public ViewModel()
         {
-            this.service = (OrganizationServiceClient)SilverlightUtility.GetSoapService();
+            this.service = SilverlightUtility.GetSoapService();
             if (this.service != null)
             {
                 this.IntializeCommands(); 
@@ -474,7 +474,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                         {
                             foreach (GlobalCollection item in this.Global)
                             {
-                                if (item.LogicalName == ((string)ent.Text).ToString())
+                                if (item.LogicalName == ent.Text)
                                 {
                                     this.Global.Remove(item);
                                     break;
@@ -695,14 +695,14 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                 string curEnt = ((NewEntityGrid)obj).Text;
                 for (int i = 0; i < ExistingEntityCollection.Count; i++)
                 {
-                    if (curEnt == ((string)ExistingEntityCollection[i].Text).ToString() ) { }
+                    if (curEnt == ExistingEntityCollection[i].Text ) { }
                     else 
                         ExistingEntityCollection[i].IsChecked = false; 
                 }
                 foreach (EntityMetadata item in this.EntityList)
                 {
 
-                    if (curEnt == ((string)item.LogicalName).ToString())
+                    if (curEnt == item.LogicalName)
                     {
                         if (Global != null && Global.Count > 0)
                         {
@@ -766,7 +766,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                         {
                             OneToNRelation temp = new OneToNRelation();
                             temp.IsChecked = false;
-                            temp.OnetoNRName = oneToNRel.SchemaName.ToString();
+                            temp.OnetoNRName = oneToNRel.SchemaName;
                             bool isExist = false;
                             if (ExistingOneToNRel != null && this.ExistingOneToNRel.Count > 0)
                             {
@@ -783,7 +783,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                         {
                             NtoNRelation temp = new NtoNRelation();
                             temp.IsChecked = false;
-                            temp.NtoNRName = nton.SchemaName.ToString();
+                            temp.NtoNRName = nton.SchemaName;
                             bool isExist = false;
                             if (ExistingNtoNRel != null && this.ExistingNtoNRel.Count > 0)
                             {
@@ -999,8 +999,8 @@ namespace CopyRecordSettingsAreaNew.ViewModel
             ShowDataSettingCompletedIndicatort = false;
             ShowImporIndicatort=false;
             ShowBusyIndicator = true;
-            string[] solutionSchemaNameArr = new string[(Global).Count];
-            string[] solutionUniqueNameArr = new string[(Global).Count];
+            string[] solutionSchemaNameArr = new string[Global.Count];
+            string[] solutionUniqueNameArr = new string[Global.Count];
             int i = 0;
             if (this.Global.Count > 0)
             {
@@ -1014,7 +1014,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                             break;
                         }
                     }
-                    solutionUniqueNameArr[i] = ((string)item.LogicalName).ToString();
+                    solutionUniqueNameArr[i] = item.LogicalName;
                     i++;
                 }
               
@@ -1110,7 +1110,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                 ShowBusyIndicator = false;
                 ShowImporIndicatort = true;
 
-                editor1.Import("MTCCRS_CopyRecordSetSettings", solutionSchemaNameArr, solutionUniqueNameArr, customAction, commandDef, enableRule, displayRule, tf, ft, new RequestCompletedDel(this.resptoreturn),(Uri) serverURI, this.isNew);
+                editor1.Import("MTCCRS_CopyRecordSetSettings", solutionSchemaNameArr, solutionUniqueNameArr, customAction, commandDef, enableRule, displayRule, tf, ft, new RequestCompletedDel(this.resptoreturn), serverURI, this.isNew);
               
             }
             else
@@ -1151,7 +1151,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                         HtmlPage.Window.Navigate(HtmlPage.Document.DocumentUri);
                 }
                 else
-                    MessageBox.Show("ErrorOccured :" + ((string)e.Error.Message).ToString());
+                    MessageBox.Show("ErrorOccured :" + e.Error.Message);
             }
             else
                 MessageBox.Show("ErrorOccured");
@@ -1170,7 +1170,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                         HtmlPage.Window.Navigate(HtmlPage.Document.DocumentUri);
                 }
                 else
-                    MessageBox.Show("ErrorOccured :" + ((string)e.Error.Message).ToString());
+                    MessageBox.Show("ErrorOccured :" + e.Error.Message);
             }
             else
                 MessageBox.Show("ErrorOccured");
@@ -1227,23 +1227,23 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                             Entity item = new Entity();
                             item.LogicalName = "mtccp_copyrecordsetsettings";
                             item.Id = this.Global[i].RecordId;
-                            item["mtccp_entitylogicalname"] = ((string)this.Global[i].LogicalName).ToString();
-                            item["mtccp_name"] = ((string)this.Global[i].LogicalName).ToString();
-                            item["mtccp_copystring"] = ((StrCopyText != null) && (StrCopyText != null && StrCopyText != "") ? (string)StrCopyText.ToString() : "");
-                            item["mtccp_copyseperator"] = ((StrCopySeperatorText != null) && (StrCopySeperatorText != null && StrCopySeperatorText != "") ? (string)StrCopySeperatorText.ToString() : "");
+                            item["mtccp_entitylogicalname"] = this.Global[i].LogicalName;
+                            item["mtccp_name"] = this.Global[i].LogicalName;
+                            item["mtccp_copystring"] = (StrCopyText != null && StrCopyText != "" ? StrCopyText : "");
+                            item["mtccp_copyseperator"] = (StrCopySeperatorText != null && StrCopySeperatorText != "" ? StrCopySeperatorText : "");
                             item["mtccp_copystringprefix"] = ChkCopyPreFix;
                             if (this.Global[i].OneToNCollection != null && this.Global[i].OneToNCollection.Count > 0)
                             {
                                 foreach (OneToNRelation attr in this.Global[i].OneToNCollection)
                                 {
-                                    exOneToNrel += ((string)attr.OnetoNRName).ToString() + ";";
+                                    exOneToNrel += attr.OnetoNRName + ";";
                                 }
                             }
                             if (this.Global[i].NToNCollection != null && this.Global[i].NToNCollection.Count > 0)
                             {
                                 foreach (NtoNRelation attr in this.Global[i].NToNCollection)
                                 {
-                                    exNtoMNRel += ((string)attr.NtoNRName).ToString() + ";";
+                                    exNtoMNRel += attr.NtoNRName + ";";
                                 }
                             }
                             if (this.Global[i].EntityAttributeCollection != null && this.Global[i].EntityAttributeCollection.Count > 0)
@@ -1251,7 +1251,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                                 foreach (var attr in this.Global[i].EntityAttributeCollection)
                                 {
                                     if (attr.IsChecked)
-                                        exEntityAttribute += ((string)attr.LogicalName).ToString() + ";";
+                                        exEntityAttribute += attr.LogicalName + ";";
                                 }
                             }
                             item["mtccp_1n"] = exOneToNrel;
@@ -1263,23 +1263,23 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                         {
                             Entity item = new Entity();
                             item.LogicalName = "mtccp_copyrecordsetsettings";
-                            item["mtccp_entitylogicalname"] = ((string)this.Global[i].LogicalName).ToString();
-                            item["mtccp_name"] = ((string)this.Global[i].LogicalName).ToString();
-                            item["mtccp_copystring"] = ((StrCopyText != null) && (StrCopyText != null && StrCopyText != "") ? (string)StrCopyText.ToString() : "");
-                            item["mtccp_copyseperator"] = ((StrCopySeperatorText != null) && (StrCopySeperatorText != null && StrCopySeperatorText != "") ? (string)StrCopySeperatorText.ToString() : "");
+                            item["mtccp_entitylogicalname"] = this.Global[i].LogicalName;
+                            item["mtccp_name"] = this.Global[i].LogicalName;
+                            item["mtccp_copystring"] = (StrCopyText != null && StrCopyText != "" ? StrCopyText : "");
+                            item["mtccp_copyseperator"] = (StrCopySeperatorText != null && StrCopySeperatorText != "" ? StrCopySeperatorText : "");
                             item["mtccp_copystringprefix"] = ChkCopyPreFix;
                             if (this.Global[i].OneToNCollection != null && this.Global[i].OneToNCollection.Count > 0)
                             {
                                 foreach (OneToNRelation attr in this.Global[i].OneToNCollection)
                                 {
-                                    exOneToNrel += ((string)attr.OnetoNRName).ToString() + ";";
+                                    exOneToNrel += attr.OnetoNRName + ";";
                                 }
                             }
                             if (this.Global[i].NToNCollection != null && this.Global[i].NToNCollection.Count > 0)
                             {
                                 foreach (NtoNRelation attr in this.Global[i].NToNCollection)
                                 {
-                                    exNtoMNRel += ((string)attr.NtoNRName).ToString() + ";";
+                                    exNtoMNRel += attr.NtoNRName + ";";
                                 }
                             }
                             if (this.Global[i].EntityAttributeCollection != null && this.Global[i].EntityAttributeCollection.Count > 0)
@@ -1287,7 +1287,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                                 foreach (var attr in this.Global[i].EntityAttributeCollection)
                                 {
                                     if (attr.IsChecked)
-                                        exEntityAttribute += ((string)attr.LogicalName).ToString() + ";";
+                                        exEntityAttribute += attr.LogicalName + ";";
                                 }
                             }
                             item["mtccp_1n"] = exOneToNrel;
@@ -1302,13 +1302,13 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                 }
                 else
                 {
-                    MessageBox.Show("Error : \n" + e.Error.Message.ToString());
+                    MessageBox.Show("Error : \n" + e.Error.Message);
                 }
 
             }
             else
             {
-                MessageBox.Show("Cancelled the request:" + e.Error.Message.ToString());
+                MessageBox.Show("Cancelled the request:" + e.Error.Message);
             }
         }
         public void Service_CreateComplete(object sender, CreateCompletedEventArgs e)
@@ -1324,7 +1324,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                         HtmlPage.Window.Navigate(HtmlPage.Document.DocumentUri);
                 }
                 else
-                    MessageBox.Show("ErrorOccured :" + ((string)e.Error.Message).ToString());
+                    MessageBox.Show("ErrorOccured :" + e.Error.Message);
             }
             else
                 MessageBox.Show("ErrorOccured");
@@ -1335,7 +1335,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
             (sender as OrganizationServiceClient).ExecuteCompleted -= new EventHandler<ExecuteCompletedEventArgs>(RetrieveEntityMetadata);
             try
             {
-                this.response = e.Result as OrganizationResponse;
+                this.response = e.Result;
 
                 Entities = (ObservableCollection<EntityMetadata>)response["EntityMetadata"];    //Backcasting as input collection
                 this.Entities = new ObservableCollection<EntityMetadata>(this.Entities.OrderBy(a => a.LogicalName));
@@ -1387,7 +1387,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
             ObservableCollection<AttributeMetadata> Attributes;
             try
             {
-                this.responseAttr = e.Result as OrganizationResponse;
+                this.responseAttr = e.Result;
                 EntityMetadata entityMetadata = null;
                 Attributes = null;
                 try
@@ -1489,9 +1489,9 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                     glocol.LogicalName = (item["mtccp_entitylogicalname"]).ToString();
                     glocol.RecordId = new Guid((item["mtccp_copyrecordsetsettingsid"]).ToString());
 
-                    string excludeAttrColumns = (item.Attributes.ContainsKey("mtccp_excludeattributes") && item["mtccp_excludeattributes"] != null ? (string)item["mtccp_excludeattributes"].ToString() : null);
-                    string onetoNRel = (item.Attributes.ContainsKey("mtccp_1n") && item["mtccp_1n"] != null ? (string)item["mtccp_1n"].ToString() : null);
-                    string nToNRel = (item.Attributes.ContainsKey("mtccp_nn") && item["mtccp_nn"] != null ? (string)item["mtccp_nn"].ToString() : null);
+                    string excludeAttrColumns = (item.Attributes.ContainsKey("mtccp_excludeattributes") && item["mtccp_excludeattributes"] != null ? item["mtccp_excludeattributes"].ToString() : null);
+                    string onetoNRel = (item.Attributes.ContainsKey("mtccp_1n") && item["mtccp_1n"] != null ? item["mtccp_1n"].ToString() : null);
+                    string nToNRel = (item.Attributes.ContainsKey("mtccp_nn") && item["mtccp_nn"] != null ? item["mtccp_nn"].ToString() : null);
 
                     if (excludeAttrColumns != null && excludeAttrColumns.IndexOf(';') != -1)
                     {
@@ -1555,7 +1555,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
             {
                 bool isExsist = false;
                 NewEntityGrid item;
-                item = new NewEntityGrid() { Text = ((string)em.LogicalName).ToString(), IsChecked = false };
+                item = new NewEntityGrid() { Text = em.LogicalName, IsChecked = false };
                 if (Global != null && this.Global.Count > 0)
                 {
                     foreach (GlobalCollection glo in this.Global)
@@ -1579,29 +1579,29 @@ namespace CopyRecordSettingsAreaNew.ViewModel
         public void sortEntities()
         {
             if (this.ExistingEntityCollection != null)
-                this.ExistingEntityCollection = (this.ExistingEntityCollection.OrderBy(a => a.Text).ToObservableCollection()) as ObservableCollection<NewEntityGrid>;
+                this.ExistingEntityCollection = this.ExistingEntityCollection.OrderBy(a => a.Text).ToObservableCollection();
             if (this.EntCollection != null)
-                this.EntCollection = (this.EntCollection.OrderBy(a => a.Text).ToObservableCollection()) as ObservableCollection<NewEntityGrid>;
+                this.EntCollection = this.EntCollection.OrderBy(a => a.Text).ToObservableCollection();
         }
         public void sortEntityAttributes()
         {
             if (this.ExistingEntityAttributeCollection != null)
-                this.ExistingEntityAttributeCollection = (this.ExistingEntityAttributeCollection.OrderBy(a => a.DisplayName).ToObservableCollection()) as ObservableCollection<EntAttributeCollection>;
+                this.ExistingEntityAttributeCollection = this.ExistingEntityAttributeCollection.OrderBy(a => a.DisplayName).ToObservableCollection();
 
         }
         public void sort1ToNRelations()
         {
             if (this.OneToNRel != null)
-                this.OneToNRel = (this.OneToNRel.OrderBy(a => a.OnetoNRName).ToObservableCollection()) as ObservableCollection<OneToNRelation>;
+                this.OneToNRel = this.OneToNRel.OrderBy(a => a.OnetoNRName).ToObservableCollection();
             if (this.ExistingOneToNRel != null)
-                this.ExistingOneToNRel = (this.ExistingOneToNRel.OrderBy(a => a.OnetoNRName).ToObservableCollection()) as ObservableCollection<OneToNRelation>;
+                this.ExistingOneToNRel = this.ExistingOneToNRel.OrderBy(a => a.OnetoNRName).ToObservableCollection();
         }
         public void sortNToNRelations()
         {
             if (this.NtoNRel != null)
-                this.NtoNRel = (this.NtoNRel.OrderBy(a => a.NtoNRName).ToObservableCollection()) as ObservableCollection<NtoNRelation>;
+                this.NtoNRel = this.NtoNRel.OrderBy(a => a.NtoNRName).ToObservableCollection();
             if (this.ExistingNtoNRel != null)
-                this.ExistingNtoNRel = (this.ExistingNtoNRel.OrderBy(a => a.NtoNRName).ToObservableCollection()) as ObservableCollection<NtoNRelation>;
+                this.ExistingNtoNRel = this.ExistingNtoNRel.OrderBy(a => a.NtoNRName).ToObservableCollection();
         }
         #endregion
     }
