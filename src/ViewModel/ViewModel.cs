@@ -1121,7 +1121,6 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                 {
                     foreach (NewEntityGrid item in EntCollection)
                     {
-                        Guid recId = item.RecordId;
                         if (item.RecordId != Guid.Empty)
                         {
                             service.DeleteAsync("mtccp_copyrecordsetsettings", item.RecordId);
@@ -1190,7 +1189,6 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                     deleteRecordExist = 0;
                     for (short i = 0; i < this.Global.Count; i++)
                     {
-                        Guid recId = this.Global[i].RecordId;
                         if (this.Global[i].RecordId != Guid.Empty)
                         {
                             updateRecordExist++;
@@ -1204,7 +1202,6 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                     {
                         foreach (NewEntityGrid item in EntCollection)
                         {
-                            Guid recId = item.RecordId;
                             if (item.RecordId != Guid.Empty)
                             {
                                 service.DeleteAsync("mtccp_copyrecordsetsettings", item.RecordId);
@@ -1220,8 +1217,6 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                         string exEntityAttribute = string.Empty;
                         string exOneToNrel = string.Empty;
                         string exNtoMNRel = string.Empty;
-                        Guid recId = Guid.Empty;
-                        Guid recIdEnt = this.Global[i].RecordId;
                         if (this.Global[i].RecordId != Guid.Empty)
                         {
                             Entity item = new Entity();
@@ -1393,7 +1388,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                 try
                 {
                     entityMetadata = (EntityMetadata)responseAttr["EntityMetadata"];
-                    Attributes = ((EntityMetadata)responseAttr["EntityMetadata"]).Attributes;
+                    Attributes = entityMetadata.Attributes;
 
                 }
 
