@@ -20,7 +20,7 @@ namespace CopyRecordSettingsAreaNew
         public static OrganizationServiceClient GetSoapService()
         {
             Uri serviceUrl = new Uri(GetServerBaseUrl().ToString().TrimEnd('/') + "/XRMServices/2011/Organization.svc/web");
-            var binding = new BasicHttpBinding(Uri.UriSchemeHttps == serviceUrl.Scheme ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.TransportCredentialOnly) { MaxReceivedMessageSize = 2147483647, MaxBufferSize = Int32.MaxValue, SendTimeout = TimeSpan.FromMinutes(10), CloseTimeout = TimeSpan.FromMinutes(10), OpenTimeout = TimeSpan.FromMinutes(10), ReceiveTimeout = TimeSpan.FromMinutes(10) };
+            var binding = new BasicHttpBinding(Uri.UriSchemeHttps == serviceUrl.Scheme ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.TransportCredentialOnly) { MaxReceivedMessageSize = Int32.MaxValue, MaxBufferSize = Int32.MaxValue, SendTimeout = TimeSpan.FromMinutes(10), CloseTimeout = TimeSpan.FromMinutes(10), OpenTimeout = TimeSpan.FromMinutes(10), ReceiveTimeout = TimeSpan.FromMinutes(10) };
             return new OrganizationServiceClient(binding, new EndpointAddress(serviceUrl));
         }
     }

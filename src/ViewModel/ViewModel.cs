@@ -1182,7 +1182,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                 if (e.Error == null)
                 {
                     Uri serverURI = new Uri(SilverlightUtility.GetServerBaseUrl().ToString().TrimEnd('/') + "/XRMServices/2011/Organization.svc/web");
-                    var binding = new BasicHttpBinding(Uri.UriSchemeHttps == serverURI.Scheme ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.TransportCredentialOnly) { MaxReceivedMessageSize = 2147483647, MaxBufferSize = Int32.MaxValue, SendTimeout = TimeSpan.FromMinutes(10), CloseTimeout = TimeSpan.FromMinutes(10), OpenTimeout = TimeSpan.FromMinutes(10), ReceiveTimeout = TimeSpan.FromMinutes(10) };
+                    var binding = new BasicHttpBinding(Uri.UriSchemeHttps == serverURI.Scheme ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.TransportCredentialOnly) { MaxReceivedMessageSize = Int32.MaxValue, MaxBufferSize = Int32.MaxValue, SendTimeout = TimeSpan.FromMinutes(10), CloseTimeout = TimeSpan.FromMinutes(10), OpenTimeout = TimeSpan.FromMinutes(10), ReceiveTimeout = TimeSpan.FromMinutes(10) };
                     service = new OrganizationServiceClient(binding, new EndpointAddress(serverURI));
                     createRecordExist = 0;
                     updateRecordExist = 0;
