@@ -1216,7 +1216,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
 
                         string exEntityAttribute = string.Empty;
                         string exOneToNrel = string.Empty;
-                        string exNtoMNRel = string.Empty;
+                        string exNtoNRel = string.Empty;
                         if (this.Global[i].RecordId != Guid.Empty)
                         {
                             Entity item = new Entity();
@@ -1238,7 +1238,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                             {
                                 foreach (NtoNRelation attr in this.Global[i].NToNCollection)
                                 {
-                                    exNtoMNRel += attr.NtoNRName + ";";
+                                    exNtoNRel += attr.NtoNRName + ";";
                                 }
                             }
                             if (this.Global[i].EntityAttributeCollection != null && this.Global[i].EntityAttributeCollection.Count > 0)
@@ -1250,7 +1250,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                                 }
                             }
                             item["mtccp_1n"] = exOneToNrel;
-                            item["mtccp_nn"] = exNtoMNRel;
+                            item["mtccp_nn"] = exNtoNRel;
                             item["mtccp_excludeattributes"] = exEntityAttribute;
                             service.UpdateAsync(item);
                         }
@@ -1274,7 +1274,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                             {
                                 foreach (NtoNRelation attr in this.Global[i].NToNCollection)
                                 {
-                                    exNtoMNRel += attr.NtoNRName + ";";
+                                    exNtoNRel += attr.NtoNRName + ";";
                                 }
                             }
                             if (this.Global[i].EntityAttributeCollection != null && this.Global[i].EntityAttributeCollection.Count > 0)
@@ -1286,7 +1286,7 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                                 }
                             }
                             item["mtccp_1n"] = exOneToNrel;
-                            item["mtccp_nn"] = exNtoMNRel;
+                            item["mtccp_nn"] = exNtoNRel;
                             item["mtccp_excludeattributes"] = exEntityAttribute;
                             service.CreateAsync(item);
                         }
@@ -1520,10 +1520,10 @@ namespace CopyRecordSettingsAreaNew.ViewModel
                         {
                             if (nToNRel.Split(';')[j].Trim().Length > 0)
                             {
-                                NtoNRelation nonetoNRelRecord = new NtoNRelation();
-                                nonetoNRelRecord.IsChecked = false;
-                                nonetoNRelRecord.NtoNRName = nToNRel.Split(';')[j];
-                                glocol.NToNCollection.Add(nonetoNRelRecord);
+                                NtoNRelation nToNRelRecord = new NtoNRelation();
+                                nToNRelRecord.IsChecked = false;
+                                nToNRelRecord.NtoNRName = nToNRel.Split(';')[j];
+                                glocol.NToNCollection.Add(nToNRelRecord);
                             }
                         }
                     }
